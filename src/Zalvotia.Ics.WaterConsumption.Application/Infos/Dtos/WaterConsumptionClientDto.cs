@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.WaterConsumption.Infos.Dtos;
+
+public class WaterConsumptionClientDto
+{
+    public Guid Id { get; set; }
+
+    public string Name { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.WaterConsumption.Localization;
+
+public class WaterConsumptionResource
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.WaterConsumption.Application.Contracts;
+
+public class WaterConsumptionApplicationContractsModule : AbpModule
+{
+}
