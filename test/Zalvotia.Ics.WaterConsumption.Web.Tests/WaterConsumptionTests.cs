@@ -25,9 +25,10 @@ public class WaterConsumptionTests(Host host) : IClassFixture<Host>
     private async Task<Guid> AddClientAsync(string name)
     {
         var db = host.Services.CreateScope().ServiceProvider.GetRequiredService<WaterConsumptionDbContext>();
-        db.Add(new WaterConsumptionClient { Id = Guid.NewGuid(), Name = name });
+        var client = new WaterConsumptionClient { Id = Guid.NewGuid(), Name = name };
+        db.Add(client);
         await db.SaveChangesAsync();
-        return db.Clients.Local.Single().Id;
+        return client.Id;
     }
 
     private async Task<HttpStatusCode> PostAsync(string page, Dictionary<string, string> values)
